@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FeedbackGUI : MonoBehaviour {
+	public static string currentFeedback;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class coin_script : MonoBehaviour {
+	public static int nbCoinsGen;
+}

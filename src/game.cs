@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class game : MonoBehaviour {
+	public static string currentstate;
+}

@@ -70,6 +70,12 @@ public class Scene
 			GameObject.PlayFrame(0.25f);
 	}
 
+	public void Fire(float seconds)
+	{
+		Input.Release(KeyCode.Space);
+		Play(seconds);
+	}
+
 	void Show(string step)
 	{
 		Console.WriteLine($"{step}: balls={Spower.numBoulet} coins={coin_script.nbCoinsGen} feedback={FeedbackGUI.currentFeedback} enemy={enemy.name}{enemy.transform.position}"
@@ -92,14 +98,11 @@ public class Scene
 		s.Show("enemy hits Floggy");
 		s.Play(2);
 		s.Show("two seconds later");
-		Input.Release(KeyCode.Space);
-		s.Play(0.25f);
+		s.Fire(0.25f);
 		s.Show("Space released");
-		Input.Release(KeyCode.Space);
-		s.Play(1);
+		s.Fire(1);
 		s.Show("Space again, one second later");
-		Input.Release(KeyCode.Space);
-		s.Play(0.25f);
+		s.Fire(0.25f);
 		Hit(s.enemy, Find("boulet"));
 		s.Show("Space, the ball hits the enemy");
 		Find("expl").SendMessage("OnTriggerEnter", s.enemy2.GetComponent<Collider>());
@@ -108,10 +111,7 @@ public class Scene
 		Hit(s.wall, s.floggy);
 		s.Show("Floggy bounces on the obstacle and the wall");
 		for (int shot = 0; shot < 3; shot++)
-		{
-			Input.Release(KeyCode.Space);
-			s.Play(1.25f);
-		}
+			s.Fire(1.25f);
 		s.Show("the last three balls");
 		halo_script.HaloCurrentState = "destroy";
 		game.currentstate = "congrats";

@@ -15,21 +15,15 @@ public class JobTests
 
 	static int Emitted(GameObject g) => g.GetComponent<ParticleEmitter>().emitted;
 
-	void Fire(float seconds)
-	{
-		Input.Release(KeyCode.Space);
-		s.Play(seconds);
-	}
-
 	[Fact]
 	public void CannonFiresOneBallAtATimeThatExplodesASecondLater()
 	{
-		Fire(0.25f);
+		s.Fire(0.25f);
 		var ball = Scene.Find("boulet");
 		Assert.Equal(s.spower.pos_boulet.transform.forward * 4000, ball.rigidbody.force);
 		Assert.Equal(s.spower.pos_boulet.transform.position, ball.transform.position);
 		Assert.Equal(1, s.spower.tir_canon.plays);
-		Fire(0.75f);
+		s.Fire(0.75f);
 		Assert.Equal(4, Spower.numBoulet);
 		Assert.Contains(ball, GameObject.all);
 		s.Play(0.25f);
@@ -37,7 +31,7 @@ public class JobTests
 		Assert.Equal(1, s.spower.expl_boul_snd.plays);
 		Assert.Equal(1, Emitted(Scene.Find("expl")));
 		Assert.Equal(ball.transform.position, Scene.Find("expl").transform.position);
-		Fire(0.25f);
+		s.Fire(0.25f);
 		Assert.Equal(3, Spower.numBoulet);
 	}
 
@@ -45,7 +39,7 @@ public class JobTests
 	public void AfterTheLastBallTheSmokeEmitsAndSpaceDoesNothing()
 	{
 		for (int shot = 0; shot < 6; shot++)
-			Fire(1.25f);
+			s.Fire(1.25f);
 		Assert.Equal(0, Spower.numBoulet);
 		Assert.Equal(5, s.spower.tir_canon.plays);
 		Assert.Equal(1, s.spower.fumee.emitted);
@@ -98,7 +92,7 @@ public class JobTests
 	public void CannonBallKillsTheEnemyAndFreesTheCannon()
 	{
 		coin_script.nbCoinsGen = 1;
-		Fire(0.25f);
+		s.Fire(0.25f);
 		var ball = Scene.Find("boulet");
 		Scene.Hit(s.enemy, ball);
 		Assert.Equal(5, coin_script.nbCoinsGen);
@@ -108,7 +102,7 @@ public class JobTests
 		Assert.DoesNotContain(ball, GameObject.all);
 		Assert.DoesNotContain(s.enemy, GameObject.all);
 		Assert.Equal(1, s.enemyScript.expl_boul_snd.plays);
-		Fire(0.25f);
+		s.Fire(0.25f);
 		Assert.Equal(3, Spower.numBoulet);
 	}
 
@@ -117,7 +111,7 @@ public class JobTests
 	[InlineData("palet", false)]
 	public void ExplosionDestroysOnlyEnemies(string tag, bool killed)
 	{
-		Fire(1.25f);
+		s.Fire(1.25f);
 		s.enemy2.tag = tag;
 		s.enemy2.transform.position = new Vector3(4, 0, 1);
 		Scene.Find("expl").SendMessage("OnTriggerEnter", s.enemy2.GetComponent<Collider>());

@@ -48,6 +48,7 @@ public class Spower : MonoBehaviour {
 				
 				// Cleared by destroyBoul one second later, which re-enables firing.
 				isBoulDestroy = true;
+				StopAllCoroutines();
 				StartCoroutine(WaitAndDo(1, destroyBoul));
 			}
 		}

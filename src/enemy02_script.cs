@@ -28,8 +28,8 @@ public class enemy02_script : MonoBehaviour
 
 	void Start () 
 	{
-		//Renommage de la barre en "collided" pour effet une seule fois sur collision
-		gameObject.name = "collided";
+		//Renommage de la barre en "uncollided" pour effet une seule fois sur collision
+		gameObject.name = "uncollided";
 	}
 
 	void Update () 
@@ -50,7 +50,7 @@ public class enemy02_script : MonoBehaviour
 			sens = sens*-1;
 		}
 
-		if(gameObject.name == "collided" && collision.gameObject.tag == "palet")
+		if(gameObject.name == "uncollided" && collision.gameObject.tag == "palet")
 		{
 			coll_flog.Play();
 			gameObject.name = "collided";

@@ -103,6 +103,8 @@ namespace UnityEngine
 				(waiting ??= new List<(IEnumerator, float)>()).Add((routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 		}
 
+		public void StopAllCoroutines() => waiting?.Clear();
+
 		internal void Call(string methodName, params object[] args) => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
 
 		internal void Tick()

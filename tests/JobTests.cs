@@ -72,6 +72,7 @@ public class JobTests
 	{
 		coin_script.nbCoinsGen = coins;
 		Scene.Hit(s.enemy, s.floggy);
+		Scene.Hit(s.enemy, s.floggy);
 		Assert.Equal(1, s.enemyScript.coll_flog.plays);
 		Assert.Equal(coins - dropped, coin_script.nbCoinsGen);
 		Assert.Equal(dropped, s.enemyScript.rire_snd.plays);
@@ -86,6 +87,8 @@ public class JobTests
 		Assert.Equal("collided", s.enemy.name);
 		s.Play(0.25f);
 		Assert.Equal("uncollided", s.enemy.name);
+		Scene.Hit(s.enemy, s.floggy);
+		Assert.Equal(2, s.enemyScript.coll_flog.plays);
 	}
 
 	[Fact]
@@ -102,7 +105,8 @@ public class JobTests
 		Assert.DoesNotContain(ball, GameObject.all);
 		Assert.DoesNotContain(s.enemy, GameObject.all);
 		Assert.Equal(1, s.enemyScript.expl_boul_snd.plays);
-		s.Fire(0.25f);
+		s.Fire(1);
+		Assert.NotNull(Scene.Find("boulet"));
 		Assert.Equal(3, Spower.numBoulet);
 	}
 

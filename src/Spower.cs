@@ -68,7 +68,7 @@ public class Spower : MonoBehaviour {
 			expl_boul_snd.Play();
 			
 			// The ball explodes where it is after one second, whether or not it hit anything.
-			InstexplBoul = Instantiate(expl, new Vector3(instBoulet.transform.position.x, instBoulet.transform.position.y, instBoulet.transform.position.z), Quaternion.identity) as ParticleEmitter;
+			InstexplBoul = Instantiate(expl, instBoulet.transform.position, Quaternion.identity) as ParticleEmitter;
 			InstexplBoul.Emit();
 			Destroy(instBoulet);
 			isBoulDestroy = false;

@@ -64,7 +64,7 @@ public class enemy02_script : MonoBehaviour
 				if(coin_script.nbCoinsGen > 0)
 				{
 					// Coins spawn at the position of the first object tagged "palet".
-					instCoin = (GameObject)Instantiate(prefCoin, new Vector3(Floggy.transform.position.x,Floggy.transform.position.y, Floggy.transform.position.z), Quaternion.identity);
+					instCoin = (GameObject)Instantiate(prefCoin, Floggy.transform.position, Quaternion.identity);
 					// The push grows with Time.time: at 5 s the upward component is 50.
 					instCoin.rigidbody.AddForce(new Vector3(-0.2f, 1, 0) * Time.time * 10);
 					instCoin.name = "perdue";
@@ -81,7 +81,7 @@ public class enemy02_script : MonoBehaviour
 
 			FeedbackGUI.currentFeedback = "killEn";    // feedback message
 			
-			InstexplEn = (ParticleEmitter)Instantiate(expl, new Vector3(collision.gameObject.transform.position.x, collision.gameObject.transform.position.y, collision.gameObject.transform.position.z), Quaternion.identity);
+			InstexplEn = (ParticleEmitter)Instantiate(expl, collision.gameObject.transform.position, Quaternion.identity);
 			InstexplEn.Emit();
 			Destroy(collision.gameObject);
 			Destroy(gameObject);

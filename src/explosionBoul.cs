@@ -20,7 +20,7 @@ public class explosionBoul : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider collider){
 		if (collider.gameObject.tag == "enemy"){
-			InstexplEn = Instantiate(explEn, new Vector3(collider.gameObject.transform.position.x, collider.gameObject.transform.position.y, collider.gameObject.transform.position.z), Quaternion.identity) as ParticleEmitter;
+			InstexplEn = Instantiate(explEn, collider.gameObject.transform.position, Quaternion.identity) as ParticleEmitter;
 			InstexplEn.Emit();
 			
 			Destroy (collider.gameObject);

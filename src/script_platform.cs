@@ -9,6 +9,6 @@ public class script_platform : MonoBehaviour {
 	
 	void Update () {
 	// Turns 70 degrees per second around Y, independent of frame rate.
-	platform.transform.Rotate(0.0f, (70) * Time.deltaTime, 0.0f);
+	platform.transform.Rotate(0.0f, 70 * Time.deltaTime, 0.0f);
 	}
 }
